@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class FourtyScore : MonoBehaviour {
+	
+	public GameLogic gLogic;//add access to GameLogic
+	
+	void OnTriggerEnter(Collider target) {//when the trigger is entered
+		if (target.tag == ("Player")){//if the object of the post is the player
+			gLogic.fourtyScore ();//add the score
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LookatBall : MonoBehaviour
+{
+    public Transform target;
+
+    void FixedUpdate()
+    {
+        transform.LookAt(target);
+    }
+}
