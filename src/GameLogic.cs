@@ -214,6 +214,7 @@ public class GameLogic : MonoBehaviour {
 	void gameReview ()
 	{
 		Time.timeScale = 1f;
+		gameScore += playerScript.Score;
 
 		hS.scoreUpdate ();
 		sDisplay.scoreDisplay();
