@@ -76,7 +76,7 @@ public static class Arcade
 		}
 		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
 		{
-			return "? " + line + ": " + e.Message;
+			return "? " + line + ": " + (e is IndexOutOfRangeException ? "a word is missing" : e.Message);
 		}
 		Engine.Frame(seconds);
 		return Changes(before, Look());

@@ -19,7 +19,7 @@ public class GameTests
 
 	static string Play(params string[] lines) => string.Join("\n", lines.Select(Arcade.Line));
 
-	static string StartGame(int players) => Play(Enumerable.Repeat("press Coin", players).Append(new[] { "oneP", "twoP", "threeP", "fourP" }[players - 1]).Append("wait 4").Select(l => l.EndsWith("P") ? "click " + l : l).ToArray());
+	static string StartGame(int players) => Play(Enumerable.Repeat("press Coin", players).Concat(new[] { "click " + new[] { "oneP", "twoP", "threeP", "fourP" }[players - 1], "wait 4" }).ToArray());
 
 	static string Throw(string ring) => Play("enter " + ring, "leave " + ring, "wait 5");
 
