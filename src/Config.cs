@@ -35,8 +35,10 @@ public class Config : MonoBehaviour
 		// Current vertical sensitivity
 		yText.text = "Vertical: " + SensY.ToString("0.00") + "-----";
 
-		sX.value = SensX;
-		sY.value = SensY;
+		sX.value = Mathf.Abs(SensX);
+		sY.value = Mathf.Abs(SensY);
+		invertH.isOn = SensX < 0;
+		invertY.isOn = SensY < 0;
 	
 	}
 
@@ -46,10 +48,10 @@ public class Config : MonoBehaviour
 			SceneManager.LoadScene(4);
 
 		if(invertH.isOn)
-			SensX = -SensX;
+			SensX = -sX.value;
 
 		if(invertY.isOn)
-			SensY = -SensY;
+			SensY = -sY.value;
 
 		hValue.text = sX.value.ToString("0.00");
 		yValue.text = sY.value.ToString("0.00");
@@ -77,8 +79,8 @@ public class Config : MonoBehaviour
 
 	IEnumerator saveSetting ()
 	{
-		SensX = sX.value;
-		SensY = sY.value;
+		SensX = invertH.isOn ? -sX.value : sX.value;
+		SensY = invertY.isOn ? -sY.value : sY.value;
 
 		PlayerPrefs.SetFloat("SensitivityX", SensX);
 		PlayerPrefs.SetFloat("SensitivityY", SensY);

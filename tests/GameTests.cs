@@ -81,7 +81,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void ServiceSavesTheSensitivityThatPlayReads()
+	public void ServiceSavesTheSensitivityAndInversionThatPlayReads()
 	{
 		PlayerPrefs.SetFloat("SensitivityX", 1.5f);
 		Play("press Service");
@@ -93,10 +93,13 @@ public class GameTests
 		Play("wait 1");
 		Assert.Equal("0.50", TextOf("xText"));
 		Assert.Equal("2.00", TextOf("yText"));
+		Play("toggle invertH on", "click save", "wait 1", "click back", "press Service");
+		Assert.True(Obj("invertH").GetComponent<UnityEngine.UI.Toggle>().isOn);
+		Assert.Equal("-----Horizontal: -0.50", TextOf("xText"));
 		Play("click back");
 		Assert.Equal("Menu", Scene);
 		StartGame(1);
-		Assert.Equal(0.5f, Obj("Settings").GetComponent<Settings>().sensX);
+		Assert.Equal(-0.5f, Obj("Settings").GetComponent<Settings>().sensX);
 		Assert.Equal(2f, Obj("Settings").GetComponent<Settings>().sensY);
 	}
 

@@ -51,6 +51,11 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
+	public static class Mathf
+	{
+		public static float Abs(float f) => Math.Abs(f);
+	}
+
 	public static class Time
 	{
 		public static float timeScale = 1f, deltaTime;
