@@ -11,7 +11,8 @@ public class PlayerLabel : MonoBehaviour {
 	{
 		if (playerShow)
 		{
-			GetComponent<GUITexture>().color = Color.white;
+			if (!GetComponent<GUITexture>().enabled)
+				GetComponent<GUITexture>().color = Color.white;
 			GetComponent<GUITexture>().enabled = true;			
 			StartCoroutine(logoFade());
 		}

@@ -262,7 +262,7 @@ public class GameTests
 		Play("wait 2");
 		Assert.False(Obj("label1").GetComponent<GUITexture>().enabled);
 		Assert.True(Obj("PlayerLabel").GetComponent<GUITexture>().enabled);
-		Play("wait 3");
+		Play(Enumerable.Repeat("wait 0.02", 250).ToArray());
 		Assert.False(Obj("PlayerLabel").GetComponent<GUITexture>().enabled);
 		Throw("TenScore");
 		Assert.True(Obj("label2").GetComponent<GUITexture>().enabled);
